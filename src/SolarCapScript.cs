@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class SolarCapScript : MonoBehaviour
+{   
+    public GameObject energie;
+    public GameObject particleBreak;
+    public GameObject particleRepair;
+
+    public bool isRun;
+    public float repairValue;
+    
+    // Start is called before the first frame update
+    void Start()
+    {
+        isRun = true;
+    }
+
+    // Update is called once per frame
+    void Update()
+    { 
+        
+        if(isRun == true)
+        {
+            // Each running captor adds 0.00002 per frame; 50000 frames of one captor fill the bar.
+            energie.GetComponent<EnergieScript>().currentEnrg += 0.00002f;
+            particleBreak.SetActive(false);
+            particleRepair.SetActive(false);
+        }
+    }
+}
