@@ -35,6 +35,7 @@ public class HouseScript : MonoBehaviour
             sleepCam.SetActive(false);
             other.GetComponent<PlayerInteraction>().isSleep = false;
             other.GetComponent<PlayerInteraction>().canInteract = true;
+            other.GetComponent<Renderer>().enabled = true;
         }
     }
     
@@ -48,7 +49,7 @@ public class HouseScript : MonoBehaviour
         {
             sleepCam.SetActive(true);
             other.GetComponent<PlayerInteraction>().isSleep = true;
-            // The player is hidden while sleeping and is not shown again on exit.
+            // The player is hidden while sleeping; leaving shows it again.
             other.GetComponent<Renderer>().enabled = false;
             textDormir.SetActive(false);
         }
