@@ -59,7 +59,7 @@ public static class Scenes
         for (int i = 0; i < lakes.Length; i++)
         {
             lakes[i] = New("lake" + i, null, At(30, 45 * i), false, true);
-            Sphere(New("water", lakes[i]), 1.5f, true, "Water");
+            Sphere(New("water" + i, lakes[i]), 1.5f, true, "Water");
         }
         typeof(CreateWaterScript).GetField("items", BindingFlags.NonPublic | BindingFlags.Instance)
             .SetValue(planet.AddComponent<CreateWaterScript>(), lakes);
