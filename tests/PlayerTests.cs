@@ -49,10 +49,9 @@ public class PlayerTests : Play
     public void WithNoBoostSpaceDoesNotJump()
     {
         Move.boost = 0;
-        Run(1);
-        Move.boost = 0;
-        Run(20, "space");
+        Run(1, "space");
         Assert.False(Move.isJump);
+        Run(20, "space");
         Assert.True(Move.isLand);
         Assert.Equal(10.5f, Player.transform.position.y, 2);
     }
