@@ -12,8 +12,9 @@ string line;
 while (!Engine.quit && (line = Console.ReadLine()) != null)
 {
     var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-    bool counted = words.Length > 0 && int.TryParse(words[0], out _);
-    int frames = counted ? int.Parse(words[0]) : 1;
+    int frames = 1;
+    bool counted = words.Length > 0 && int.TryParse(words[0], out frames);
+    if (!counted) frames = 1;
     var keys = words.Skip(counted ? 1 : 0).ToArray();
     for (int i = 0; i < frames && !Engine.quit; i++) Engine.Frame(keys);
     Console.WriteLine(Status());

@@ -90,8 +90,7 @@ namespace UnityEngine
         /// <summary>Runs the named method of this script up to its first yield; Engine resumes it.</summary>
         public void StartCoroutine(string methodName, object value = null)
         {
-            var method = GetType().GetMethod(methodName, Engine.Members);
-            Engine.Resume((IEnumerator)method.Invoke(this, method.GetParameters().Length == 0 ? null : new[] { value }));
+            Engine.Resume((IEnumerator)Engine.Call(this, methodName, value));
         }
     }
 
@@ -104,7 +103,7 @@ namespace UnityEngine
     /// <summary>The host's side: the scene's objects, the scenes it registered by name, and one frame.</summary>
     public static class Engine
     {
-        internal const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+        const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         public static readonly List<GameObject> objects = new List<GameObject>();
         public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         public static string scene;
@@ -161,10 +160,11 @@ namespace UnityEngine
                 foreach (var script in target.components.OfType<MonoBehaviour>().ToArray()) Call(script, message, value);
         }
 
-        static void Call(MonoBehaviour script, string message, object value)
+        /// <summary>Calls the script's method of that name, private ones too, if it has one.</summary>
+        internal static object Call(MonoBehaviour script, string message, object value)
         {
             var method = script.GetType().GetMethod(message, Members);
-            method?.Invoke(script, method.GetParameters().Length == 0 ? null : new[] { value });
+            return method?.Invoke(script, method.GetParameters().Length == 0 ? null : new[] { value });
         }
 
         internal static void Resume(IEnumerator routine)
