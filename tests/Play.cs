@@ -9,6 +9,7 @@ public abstract class Play
     protected Play()
     {
         Scenes.Register();
+        Time.captureDeltaTime = 0.02f;
         Engine.Load("SampleScene");
         Run(2);
     }

@@ -90,8 +90,10 @@ namespace UnityEngine
         /// <summary>Runs the named method of this script up to its first yield; Engine resumes it.</summary>
         public void StartCoroutine(string methodName, object value = null)
         {
-            Engine.Resume((IEnumerator)Engine.Call(this, methodName, value));
+            Engine.Resume((IEnumerator)Engine.Call(this, methodName, value), (this, methodName));
         }
+
+        public void StopCoroutine(string methodName) => Engine.waiting.RemoveAll(w => w.by == (this, methodName));
     }
 
     public class WaitForSeconds
@@ -110,13 +112,15 @@ namespace UnityEngine
         public static bool quit;
         internal static string next;
         static int frame;
-        static List<(int due, IEnumerator routine)> waiting = new List<(int, IEnumerator)>();
+        static float clock;
+        internal static List<(int due, IEnumerator routine, (MonoBehaviour, string) by)> waiting = new List<(int, IEnumerator, (MonoBehaviour, string))>();
 
         /// <summary>Drops the current scene's objects and builds the one registered under that name.</summary>
         public static void Load(string name)
         {
             objects.Clear();
             waiting.Clear();
+            clock = 0;
             Physics.touching.Clear();
             Input.held = Input.before = new HashSet<string>();
             scene = name;
@@ -125,20 +129,25 @@ namespace UnityEngine
             scenes[name]();
         }
 
-        /// <summary>One frame with these keys held: physics step, Update, animators, due coroutines.</summary>
+        /// <summary>One frame with these keys held: the physics steps due, Update, animators, due coroutines.</summary>
         public static void Frame(params string[] keys)
         {
             Input.before = Input.held;
             Input.held = new HashSet<string>(keys);
             frame++;
-            Each("FixedUpdate");
-            Physics.Step();
+            Time.fixedStep = true;
+            for (clock += Time.captureDeltaTime; clock >= Time.fixedDeltaTime; clock -= Time.fixedDeltaTime)
+            {
+                Each("FixedUpdate");
+                Physics.Step();
+            }
+            Time.fixedStep = false;
             Each("Update");
             foreach (var animator in Active<Animator>())
                 foreach (var behaviour in animator.behaviours) behaviour.OnStateUpdate(animator, default, 0);
             var due = waiting.FindAll(w => w.due <= frame);
             waiting.RemoveAll(w => w.due <= frame);
-            foreach (var w in due) Resume(w.routine);
+            foreach (var w in due) Resume(w.routine, w.by);
             if (next != null) Load(next);
         }
 
@@ -167,10 +176,10 @@ namespace UnityEngine
             return method?.Invoke(script, method.GetParameters().Length == 0 ? null : new[] { value });
         }
 
-        internal static void Resume(IEnumerator routine)
+        internal static void Resume(IEnumerator routine, (MonoBehaviour, string) by)
         {
             if (routine.MoveNext())
-                waiting.Add((frame + (routine.Current is WaitForSeconds w ? (int)MathF.Round(w.seconds / Time.deltaTime) : 1), routine));
+                waiting.Add((frame + (routine.Current is WaitForSeconds w ? (int)MathF.Round(w.seconds / Time.captureDeltaTime) : 1), routine, by));
         }
     }
 }

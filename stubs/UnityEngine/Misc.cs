@@ -26,9 +26,13 @@ namespace UnityEngine
         static float Axis(string plus, string minus) => (GetKey(plus) ? 1 : 0) - (GetKey(minus) ? 1 : 0);
     }
 
+    /// <summary>The host sets the frame time; FixedUpdate and physics run on the fixed step and see it as deltaTime.</summary>
     public static class Time
     {
-        public static float deltaTime => 0.02f;
+        public static float captureDeltaTime = 0.02f;
+        public static float fixedDeltaTime => 0.02f;
+        internal static bool fixedStep;
+        public static float deltaTime => fixedStep ? fixedDeltaTime : captureDeltaTime;
     }
 
     public static class Random
