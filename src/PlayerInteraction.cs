@@ -56,13 +56,12 @@ public class PlayerInteraction : MonoBehaviour
         }
         }
         
-        // Food and sleep change by a fixed amount per frame, so they drain faster at higher frame
-        // rates.
+        // Food and sleep change per second of game time, whatever the frame rate.
         fishText.text = fishNrb.ToString();
         if(food > 0)
         {
-            // At 0.00015 per frame, a full bar lasts about 6700 frames.
-            food -= 0.00015f;
+            // At 0.0075 per second, a full bar lasts about 133 seconds.
+            food -= 0.0075f * Time.deltaTime;
         }
         else
         {
@@ -75,11 +74,11 @@ public class PlayerInteraction : MonoBehaviour
             if (isSleep == true)
             {
                 // Sleep is not capped, so it can go past 1 while sleeping.
-                sleep += 0.0005f;
+                sleep += 0.025f * Time.deltaTime;
             }
             else
             {
-            sleep -= 0.0001f;
+            sleep -= 0.005f * Time.deltaTime;
             }
         }
         else
@@ -92,7 +91,8 @@ public class PlayerInteraction : MonoBehaviour
     {
         bulle.SetActive(true);
         text.text = message;
-        // Each call starts its own reset; an older one can hide a newer message early.
+        // A new message restarts the reset, so an older one cannot hide it early.
+        StopCoroutine("ResetBulle");
         StartCoroutine("ResetBulle");
     }
 

@@ -40,12 +40,12 @@ public class PlayerMovement : MonoBehaviour
         
         if (Input.GetKey(KeyCode.D))
         {
-            rb.AddTorque(transform.up * torque);
+            rb.AddTorque(transform.up * torque * Time.deltaTime / Time.fixedDeltaTime);
         }
 
         if (Input.GetKey(KeyCode.Q))
         {
-            rb.AddTorque(transform.up * -torque);
+            rb.AddTorque(transform.up * -torque * Time.deltaTime / Time.fixedDeltaTime);
         }   
 
         if(Input.GetKeyDown(KeyCode.A))
@@ -80,14 +80,14 @@ public class PlayerMovement : MonoBehaviour
 
         if(Input.GetKey("space"))
         {
-        // Holding space uses 0.002 boost per frame, so a full bar lasts about 500 frames.
-        boost -= 0.002f;
+        // Holding space uses 0.1 boost per second, so a full bar lasts about ten seconds.
+        boost -= 0.1f * Time.deltaTime;
 
         RaycastHit hit;
         // Extra lift is added only within 3 units of ground below the player.
         if(Physics.Raycast(transform.position, transform.TransformDirection(Vector3.down), out hit, 3) && boost > 0f)
             {
-                rb.AddForce(Vector3.up * jumpForce * 1.5f);
+                rb.AddForce(Vector3.up * jumpForce * 1.5f * Time.deltaTime / Time.fixedDeltaTime);
             }
         } 
         }
@@ -103,7 +103,7 @@ public class PlayerMovement : MonoBehaviour
         // Boost refills only on the ground and not jumping; the check lets it go a little past 1.
         if(isJump == false && isLand == true && boost <= 1)
         {
-            boost += 0.005f;
+            boost += 0.25f * Time.deltaTime;
         }
         }   
         

@@ -21,8 +21,8 @@ public class SolarCapScript : MonoBehaviour
         
         if(isRun == true)
         {
-            // Each running captor adds 0.00002 per frame; 50000 frames of one captor fill the bar.
-            energie.GetComponent<EnergieScript>().currentEnrg += 0.00002f;
+            // Each running captor adds 0.001 per second; 1000 seconds of one captor fill the bar.
+            energie.GetComponent<EnergieScript>().currentEnrg += 0.001f * Time.deltaTime;
             particleBreak.SetActive(false);
             particleRepair.SetActive(false);
         }

@@ -39,16 +39,15 @@ public class devSolarScript : MonoBehaviour
     {   
         if (other.tag == "Player")
         {
-            // GetKeyDown inside OnTriggerStay is only seen when a physics step runs in the same
-            // frame as the key press, so a press can be missed.
-            if (Input.GetKeyDown(KeyCode.F))
+            // GetKey here acts each physics step while the key is held, so no press is missed.
+            if (Input.GetKey(KeyCode.F))
         {
             devSolarPanel.SetActive(false);
             solarCaptor.SetActive(true);
             // Disabling this spot means the captor can be placed only once here.
             this.gameObject.SetActive(false);
         }
-            if (Input.GetKeyDown(KeyCode.C))
+            if (Input.GetKey(KeyCode.C))
         {
             devSolarPanel.SetActive(false);
         }

@@ -46,6 +46,21 @@ public class PlayerTests : Play
     }
 
     [Fact]
+    public void JetsAndTurnsGoByGameTimeNotFrames()
+    {
+        Run(31, "space", "d");
+        var at = Player.transform;
+        float high = at.position.y, turned = at.right.z, boost = Move.boost;
+        Engine.Load("SampleScene");
+        Run(2);
+        Time.captureDeltaTime = 0.01f;
+        Run(62, "space", "d");
+        Assert.Equal(boost, Move.boost, 4);
+        Assert.InRange(Player.transform.position.y, high - 0.3f, high + 0.3f);
+        Assert.InRange(Player.transform.right.z, turned - 0.05f, turned + 0.05f);
+    }
+
+    [Fact]
     public void WithNoBoostSpaceDoesNotJump()
     {
         Move.boost = 0;
@@ -96,6 +111,10 @@ public class PlayerTests : Play
         Assert.Equal(Move.boost, Find("boostBar").GetComponent<Scrollbar>().size);
         Assert.Equal("3", Find("fishText").GetComponent<Text>().text);
         Assert.False(Engine.quit);
+        Time.captureDeltaTime = 0.01f;
+        Run(100);
+        Assert.Equal(1f - 152 * 0.00015f, Hands.food, 4);
+        Assert.Equal(1f - 152 * 0.0001f, Hands.sleep, 4);
     }
 
     [Fact]

@@ -131,6 +131,10 @@ public class WorldTests : Play
         StandAt(15, 135);
         Run(1, "c");
         Assert.False(Shown("prompt1") || Shown("captor1"));
+        StandAt(15, 225);
+        Time.captureDeltaTime = 0.01f;
+        Run(3, "f");
+        Assert.True(Shown("captor2"));
     }
 
     [Fact]
@@ -146,6 +150,10 @@ public class WorldTests : Play
         float current = energy.GetComponent<EnergieScript>().currentEnrg;
         Assert.Equal(before + 2 * 100 * 0.00002f, current, 5);
         Assert.Equal(current, energy.GetComponent<Slider>().value, 4);
+        Time.captureDeltaTime = 0.01f;
+        Run(100);
+        Assert.Equal(current + 2 * 50 * 0.00002f, energy.GetComponent<EnergieScript>().currentEnrg, 5);
+        Time.captureDeltaTime = 0.02f;
         energy.GetComponent<EnergieScript>().currentEnrg = 0.99997f;
         Run(1);
         Assert.Equal("SampleScene", Engine.scene);
