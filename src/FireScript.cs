@@ -73,8 +73,8 @@ public class FireScript : MonoBehaviour
         yield return new WaitForSeconds(1);
         player.GetComponent<PlayerInteraction>().PepeSay("Prepared !");
         player.GetComponent<PlayerMovement>().canMove = true;
-        player.GetComponent<PlayerInteraction>().canneOff.SetActive(true);
-        player.GetComponent<PlayerInteraction>().canneOn.SetActive(false);
+        player.GetComponent<PlayerInteraction>().batonOff.SetActive(true);
+        player.GetComponent<PlayerInteraction>().batonOn.SetActive(false);
         // The fish is taken only at the end, so the count checked on entry is the one spent.
         player.GetComponent<PlayerInteraction>().fishNrb -= 1;
         player.GetComponent<PlayerInteraction>().canInteract = true;
