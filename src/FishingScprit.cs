@@ -43,7 +43,7 @@ public class FishingScprit : MonoBehaviour
         player.GetComponent<PlayerInteraction>().canInteract = true;
         // SetNewLake hides the parent of the touched water object, so the Water collider must sit
         // under the lake root.
-        planet.GetComponent<CreateWaterScript>().SetNewLake(fishLake.gameObject);
+        planet.GetComponent<CreateWaterScript>().SetNewLake(fishLake);
     }
     
 }
